@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class FireButtonScript : MonoBehaviour {
+	public static int levelTemp;
+}

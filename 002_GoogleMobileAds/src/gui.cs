@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class gui : MonoBehaviour {
+	public static int levelcheck;
+}
