@@ -64,14 +64,13 @@ public class GamePlayBtnHandler : MonoBehaviour
     // Update is called once per frame
     void Update()
 	{
-		// The reward counter climbs by countercompleteamount per frame and can overshoot the
-		// target; level 1 steps 5 toward 1000 and stops there, level 3 steps 15 and stops at 2010
-		// on screen.
+		// The reward counter climbs by countercompleteamount per frame and stops at the target;
+		// level 1 steps 5 toward 1000, level 3 steps 15 toward 2000.
 		if (iscompleted)
 		{
 			if (countercomplete < targetCounterValue)
 			{
-				countercomplete += countercompleteamount;
+				countercomplete = Mathf.Min(countercomplete + countercompleteamount, targetCounterValue);
 			}
 			missionScoretxt.text = "$" + countercomplete.ToString();
 		}

@@ -74,6 +74,14 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>()
+		{
+			List<T> found = new List<T>();
+			foreach (Component c in components)
+				if (!c.destroyed && c is T t) found.Add(t);
+			return found.ToArray();
+		}
+
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
