@@ -24,7 +24,14 @@ public static class Program
 		{
 			if (line.Trim().Length == 0) continue;
 			Console.WriteLine("> " + line);
-			if (Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries))) PrintScreen();
+			try
+			{
+				if (Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries))) PrintScreen();
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine("bad command: " + line);
+			}
 		}
 	}
 

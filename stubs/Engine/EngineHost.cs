@@ -32,7 +32,7 @@ namespace UnityEngine
 		static List<Routine> routines = new List<Routine>();
 		static bool started;
 		static int frameCount;
-		internal static bool quitting;
+		static bool quitting;
 
 		/// Every line printed through Debug.Log or print, in order.
 		public static List<string> Log = new List<string>();
@@ -117,6 +117,14 @@ namespace UnityEngine
 			Input.keys.Clear();
 			Input.drag = null;
 			GUI.tap = null;
+		}
+
+		/// The host ends after this frame; every script hears OnApplicationQuit first.
+		internal static void Quit()
+		{
+			quitting = true;
+			foreach (GameObject go in SceneObjects())
+				if (go.activeInHierarchy) Send(go, "OnApplicationQuit", null);
 		}
 
 		static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }

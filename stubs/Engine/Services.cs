@@ -106,8 +106,8 @@ namespace UnityEngine
 	{
 		public static void Quit()
 		{
-			EngineHost.quitting = true;
 			Debug.Log("Application: quit");
+			EngineHost.Quit();
 		}
 
 		public static void OpenURL(string url) { Debug.Log("Application: open " + url); }
