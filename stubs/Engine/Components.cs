@@ -8,12 +8,11 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool useGravity = true;
-		public float mass = 1;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
-		/// A force over one physics step of 0.02 s.
-		public void AddForce(Vector3 force) { velocity += force / mass * 0.02f; }
+		/// A force on a body of mass 1 over one physics step of 0.02 s.
+		public void AddForce(Vector3 force) { velocity += force * 0.02f; }
 	}
 
 	public class Collider : Component { }
@@ -44,7 +43,6 @@ namespace UnityEngine
 
 		public void Stop(string name) { if (playing == name) playing = null; }
 		public bool IsPlaying(string name) { return playing == name; }
-		internal string Playing { get { return playing; } }
 	}
 
 	public class Material : Object

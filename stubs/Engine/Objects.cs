@@ -134,8 +134,6 @@ namespace UnityEngine
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
 		public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
 		{
 			bool received = false;
