@@ -159,6 +159,16 @@ namespace UnityEngine
 			if (started && b is MonoBehaviour mb && mb.awoken && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable", null);
 		}
 
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
+		/// The method a message reaches: the one taking one argument, else the one taking none.
+		static MethodInfo Method(Type type, string name)
+		{
+			if (!methods.TryGetValue((type, name), out MethodInfo m))
+				methods[(type, name)] = m = Find(type, name, 1) ?? Find(type, name, 0);
+			return m;
+		}
+
 		static MethodInfo Find(Type type, string name, int parameters)
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
@@ -170,7 +180,7 @@ namespace UnityEngine
 		/// Calls a method by name, public or not, with the value as its one argument where it takes one.
 		internal static object Call(MonoBehaviour target, string name, object value)
 		{
-			MethodInfo m = Find(target.GetType(), name, 1) ?? Find(target.GetType(), name, 0);
+			MethodInfo m = Method(target.GetType(), name);
 			if (m == null) return null;
 			try
 			{
@@ -190,7 +200,7 @@ namespace UnityEngine
 			bool received = false;
 			if (!go.activeInHierarchy) return false;
 			foreach (Component c in go.components.ToArray())
-				if (c is MonoBehaviour mb && !mb.destroyed && (Find(mb.GetType(), name, 1) ?? Find(mb.GetType(), name, 0)) != null)
+				if (c is MonoBehaviour mb && !mb.destroyed && Method(mb.GetType(), name) != null)
 				{
 					received = true;
 					Call(mb, name, value);
