@@ -14,9 +14,11 @@ public static class Program
 	const float Frame = 0.02f;
 	static readonly string[] clips = { "idle1", "idle2", "idle3", "fly", "inAirDeathGoToFall", "groundedDeath", "inAirDeathHitTheFloor" };
 
-	public static void Main()
+	/// With "levels" it starts the old level select's scene, else the game's.
+	public static void Main(string[] args)
 	{
-		Scene.Build();
+		if (args.Length > 0 && args[0] == "levels") Scene.BuildLevels();
+		else Scene.Build();
 		for (int i = 0; i < 3; i++) EngineHost.RunFrame(Frame);
 		PrintScreen();
 		string line;
@@ -105,6 +107,10 @@ public static class Program
 			foreach (string clip in clips)
 				if (animation.IsPlaying(clip)) text += ", playing " + clip;
 		if (go.renderer != null) text += ", tint " + go.renderer.material.GetColor("_TintColor");
+		Text label = go.GetComponent<Text>();
+		if (label != null) text += ", text " + label.text + ", colour " + label.color;
+		Image image = go.GetComponent<Image>();
+		if (image != null) text += ", colour " + image.color;
 		return text;
 	}
 

@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Builds in code the one scene that the engine would load: every script of both parts on an
-/// object shaped the way its code expects. Art is blank: clips, sprites and textures are named
-/// placeholders.
+/// Builds in code the scenes that the engine would load: the game's, with every other script of both
+/// parts, and the old level select's; each script on an object shaped the way its code expects.
+/// Art is blank: clips, sprites and textures are named placeholders.
 /// </summary>
 public static class Scene
 {
@@ -298,7 +298,7 @@ public static class Scene
 		game.weaponsModel = weapons;
 		game.zoomBtn = zoom;
 
-		MenuController menu = manager.AddComponent<MenuController>();
+		MenuController menu = canvasMenu.AddComponent<MenuController>();
 		menu.Next = next;
 		menu.Airplane = airplane;
 		menu.tower1 = towers[0];
@@ -335,6 +335,11 @@ public static class Scene
 		Make("CollisionDetect").AddComponent<collisionDetect>();
 		GameObject enemies = Make("ActivateEnemies");
 		enemies.AddComponent<ActivateEnemies>().boxCollider = enemies.AddComponent<BoxCollider>();
+	}
+
+	/// The level select of the older game, which had a scene per level; it stands in a scene of its own.
+	public static void BuildLevels()
+	{
 		levels old = Make("OldLevelSelect").AddComponent<levels>();
 		old.level1 = Named<Texture>("Level1");
 		old.level2 = Named<Texture>("Level2");

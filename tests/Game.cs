@@ -38,15 +38,16 @@ static class Game
 			first.Key.SetValue(null, first.Value is ICollection && !(first.Value is Array) ? Activator.CreateInstance(first.Value.GetType()) : first.Value);
 	}
 
-	/// A new run with these saved preferences ("key=value" lines); setup runs before the first frame.
-	public static void Start(string prefs = "", Action setup = null)
+	/// A new run of the scene (the game's unless told) with these saved preferences ("key=value"
+	/// lines); setup runs before the first frame.
+	public static void Start(string prefs = "", Action setup = null, Action scene = null)
 	{
 		PrefsFile = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid() + ".prefs");
 		Directory.CreateDirectory(Path.GetDirectoryName(PrefsFile));
 		File.WriteAllText(PrefsFile, prefs.Replace(' ', '\n'));
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", PrefsFile);
 		Restart();
-		Scene.Build();
+		(scene ?? Scene.Build)();
 		setup?.Invoke();
 		Frames(3);
 	}
@@ -73,7 +74,7 @@ static class Game
 
 	public static string Saved(string key) { return File.ReadAllLines(PrefsFile).FirstOrDefault(l => l.StartsWith(key + "="))?.Substring(key.Length + 1); }
 
-	public static MenuController Menu { get { return Get<MenuController>("GameManager"); } }
+	public static MenuController Menu { get { return Get<MenuController>("Canvas_Menu"); } }
 	public static GamePlayBtnHandler Play { get { return Get<GamePlayBtnHandler>("Canvas_GamePlay"); } }
 
 	/// Opens the level list, selects the level and plays it through the loading panel.

@@ -93,6 +93,7 @@ public class GameJobTests
 		Start();
 		Do("key Escape");
 		Assert.True(Active("QuitDialog"));
+		Assert.DoesNotContain(EngineHost.Log, l => l.StartsWith("Application: load scene"));
 		Assert.False(Active("Panel_Menu"));
 		Assert.False(Get<AudioSource>("Sound").isPlaying);
 		Assert.True(AdsManager.Instance.largeNativeAd);
@@ -262,6 +263,14 @@ public class GameJobTests
 
 		Do("key Escape");
 		Assert.True(Active("Panel_Pause"));
+		Assert.False(Obj("Panel_Menu").activeSelf);
+		Wait(0.4f);
+		Do("key Escape");
+		Assert.True(Active("Panel_GamePlay"));
+		Assert.False(Obj("QuitDialog").activeSelf);
+		Assert.Equal(0, Logged("Ads: quit"));
+
+		Do("pauseBtnClicked");
 		Wait(0.4f);
 		Do("pause_toMenu");
 		Assert.True(Active("LoadingPanel"));
@@ -330,12 +339,12 @@ public class GameJobTests
 	[Fact]
 	public void G17_old_level_select_loads_unlocked_scenes_only()
 	{
-		Start("L2=1");
-		Do("tap 500 300");
+		Start("L2=1", scene: Scene.BuildLevels);
+		Do("tap 450 250");
 		Assert.Equal(1, Logged("Application: load scene 3"));
 		Assert.Equal(1, FireButtonScript.levelTemp);
 		Assert.Equal(1, Logged("Handheld: activity indicator"));
-		Do("tap 750 300");
+		Do("tap 700 250");
 		Assert.Equal(0, Logged("Application: load scene 4"));
 		Do("key Escape");
 		Assert.Equal(1, Logged("Application: load scene 0"));
