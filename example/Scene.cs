@@ -437,6 +437,7 @@ public static class Scene
 		summer.summerMonth = 6;
 		summer.summerDay = 21;
 		summer.grassColorHealthySummer = new Color(0.4f, 0.7f, 0.1f);
+		summer.grassColorDrySummer = new Color(0.7f, 0.6f, 0.2f);
 		summer.summerTexturesSeason.texturesSummer = new[] { Named<Texture2D>("SummerGround") };
 		summer.summerTrees.treesSummer = new[] { Prefab(Make("SummerTree")) };
 		seasons.auttum auttum = sky.Seasons.Auttum;
@@ -470,7 +471,10 @@ public static class Scene
 			r.maximumSpring = 18;
 		}
 		foreach (temperature.rangeSummer r in new[] { sky.Temperature.SummerTemperature.SunRiseTemperatureSummer, sky.Temperature.SummerTemperature.DayTemperatureSummer, sky.Temperature.SummerTemperature.SunSetTemperatureSummer, sky.Temperature.SummerTemperature.NightTemperatureSummer })
+		{
+			r.minimumSummer = 18;
 			r.maximumSummer = 32;
+		}
 		foreach (temperature.rangeAuttum r in new[] { sky.Temperature.AuttumTemperature.SunRiseTemperatureAuttum, sky.Temperature.AuttumTemperature.DayTemperatureAuttum, sky.Temperature.AuttumTemperature.SunSetTemperatureAuttum, sky.Temperature.AuttumTemperature.NightTemperatureAuttum })
 		{
 			r.minimumAuttum = 5;

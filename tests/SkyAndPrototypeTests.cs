@@ -45,7 +45,7 @@ public class SkyAndPrototypeTests
 		Vector3 sun = Obj("SunLight").transform.position;
 		float far = Distance(SkyProject.topColor, sky.ColorsOfTheDay.SunRiseColors.sunRiseColorTop);
 		Wait(2);
-		Assert.Equal(49, sky.ActualTimeGame.minutes);
+		Assert.Equal(47, sky.ActualTimeGame.minutes);
 		Assert.True(Distance(SkyProject.topColor, sky.ColorsOfTheDay.SunRiseColors.sunRiseColorTop) < far);
 		Assert.True(Obj("SunLight").transform.position.y > sun.y);
 		Assert.False(Obj("Moon").activeSelf);
@@ -66,7 +66,7 @@ public class SkyAndPrototypeTests
 			string before = Phase();
 			sky.ActualTimeGame.hour = switches[i, 0];
 			sky.ActualTimeGame.minutes = switches[i, 1] - 1;
-			sky.ActualTimeGame.seconds = 50;
+			sky.ActualTimeGame.seconds = 55;
 			Frames(1);
 			Assert.Equal(before, Phase());
 			Frames(5);
@@ -94,7 +94,28 @@ public class SkyAndPrototypeTests
 		time.month = 12;
 		Frames(1);
 		Assert.Equal(new[] { 0, 0, 0, 0, 2025 }, new[] { (int)time.seconds, time.minutes, time.hour, time.days, time.year });
-		Assert.Equal(0, time.month);
+		Assert.Equal(1, time.month);
+	}
+
+	[Fact]
+	public void A_summer_start_takes_its_temperature_from_the_summer_range()
+	{
+		StartSky(() =>
+		{
+			sky.SeasonsTime = seasonsTime.Summer;
+			sky.Temperature.SummerTemperature.SunRiseTemperatureSummer.minimumSummer = 30;
+			sky.Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer = 30;
+		});
+		Assert.Equal(30, sky.Temperature.actualTemperature);
+	}
+
+	[Fact]
+	public void Without_a_moon_the_sun_still_moves_by_day()
+	{
+		StartSky(() => { sky.LightSettings.Moon = null; sky.LightSettings.moonInGame = false; });
+		Vector3 sun = Obj("SunLight").transform.position;
+		Frames(5);
+		Assert.True(Obj("SunLight").transform.position.y > sun.y);
 	}
 
 	[Fact]
@@ -126,6 +147,31 @@ public class SkyAndPrototypeTests
 		Assert.Equal(rains ? 800 : 0, Get<ParticleSystem>("Rain").emissionRate);
 		Assert.Equal(!rains, Obj("SunLight").activeSelf);
 		Assert.Equal(rains, SkyProject.rainlight);
+	}
+
+	[Theory]
+	[InlineData(seasonsTime.Spring)]
+	[InlineData(seasonsTime.Winter)]
+	public void Rain_that_the_next_phase_rolls_off_stops_and_gives_the_sun_back(seasonsTime season)
+	{
+		weather.seasonRain rain = null;
+		Start(setup: () =>
+		{
+			sky.SeasonsTime = season;
+			rain = season == seasonsTime.Spring ? sky.Weather.RainSettings.SpringRain : sky.Weather.RainSettings.WinterRain;
+			rain.rainPercentage = 100;
+			rain.rainTypePercentage = -1;
+		});
+		Wait(1.5f);
+		Assert.False(Obj("SunLight").activeSelf);
+		rain.rainPercentage = -1;
+		sky.ActualTimeGame.hour = 8;
+		sky.ActualTimeGame.minutes = 29;
+		sky.ActualTimeGame.seconds = 55;
+		Frames(10);
+		Assert.Equal("day", Phase());
+		Assert.Equal(0, Get<ParticleSystem>("Rain").emissionRate);
+		Assert.True(Obj("SunLight").activeSelf);
 	}
 
 	[Fact]
@@ -180,13 +226,19 @@ public class SkyAndPrototypeTests
 	}
 
 	[Fact]
-	public void Flying02_takes_off_the_others_on_any_contact_and_flying03_stops_past_51_8()
+	public void Flying02_takes_off_the_others_on_a_bullet_alone_and_flying03_idles_past_51_8()
 	{
 		Start();
+		PlayLevel(1);
 		Do("hit flying02 Terrain");
+		Wait(0.5f);
+		Assert.False(Get<Animation>("flying01").IsPlaying("fly"));
+		Do("tap 20 20");
+		Do("hit flying02 AS_Bullet(Clone)");
 		Wait(3);
 		Assert.True(Get<Animation>("flying01").IsPlaying("fly"));
 		Assert.True(Obj("flying03").transform.position.x > 51.8f);
+		Assert.True(Get<Animation>("flying03").IsPlaying("idle1"));
 		float x = Obj("flying03").transform.position.x;
 		Wait(1);
 		Assert.Equal(x, Obj("flying03").transform.position.x);

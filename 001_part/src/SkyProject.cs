@@ -44,6 +44,7 @@ public class SkyProject : MonoBehaviour {
 	
 	float alpha;
 	bool Lerping = true; //splash screens
+	bool splashUpdating; // one SplashUpdate at a time, so a hold waits once
 	
 	float frac; 
 	float frac2;
@@ -178,7 +179,7 @@ public class SkyProject : MonoBehaviour {
 			ActualTimeGame.hour = sunRiseHour;
 			ActualTimeGame.minutes = sunRiseMinutes;
 			if (SeasonsTime == seasonsTime.Spring) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, Temperature.SpringTemperature.SunRiseTemperatureSpring.maximumSpring);
-			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer);
+			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.SunRiseTemperatureSummer.minimumSummer, Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer);
 			if (SeasonsTime == seasonsTime.Auttumn) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.SunRiseTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.SunRiseTemperatureAuttum.maximumAuttum);
 			if (SeasonsTime == seasonsTime.Winter) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.SunRiseTemperatureWinter.minimumWinter, Temperature.WinterTemperature.SunRiseTemperatureWinter.maximumWinter);
 		}
@@ -188,7 +189,7 @@ public class SkyProject : MonoBehaviour {
 			ActualTimeGame.minutes = dayMinutes; 
 			frac= 0.05454542f;
 			if (SeasonsTime == seasonsTime.Spring) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, Temperature.SpringTemperature.DayTemperatureSpring.maximumSpring);
-			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, Temperature.SummerTemperature.DayTemperatureSummer.maximumSummer);
+			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.DayTemperatureSummer.minimumSummer, Temperature.SummerTemperature.DayTemperatureSummer.maximumSummer);
 			if (SeasonsTime == seasonsTime.Auttumn) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.DayTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.DayTemperatureAuttum.maximumAuttum);
 			if (SeasonsTime == seasonsTime.Winter) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.DayTemperatureWinter.minimumWinter, Temperature.WinterTemperature.DayTemperatureWinter.maximumWinter);
 		}
@@ -197,7 +198,7 @@ public class SkyProject : MonoBehaviour {
 			ActualTimeGame.hour = sunSetHour;
 			ActualTimeGame.minutes = sunSetMinutes;
 			if (SeasonsTime == seasonsTime.Spring) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, Temperature.SpringTemperature.SunSetTemperatureSpring.maximumSpring);
-			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, Temperature.SummerTemperature.SunSetTemperatureSummer.maximumSummer);
+			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.SunSetTemperatureSummer.minimumSummer, Temperature.SummerTemperature.SunSetTemperatureSummer.maximumSummer);
 			if (SeasonsTime == seasonsTime.Auttumn) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.SunSetTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.SunSetTemperatureAuttum.maximumAuttum);
 			if (SeasonsTime == seasonsTime.Winter) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.SunSetTemperatureWinter.minimumWinter, Temperature.WinterTemperature.SunSetTemperatureWinter.maximumWinter);
 			frac= 0.9454537f;
@@ -207,7 +208,7 @@ public class SkyProject : MonoBehaviour {
 			ActualTimeGame.hour = nightHour;
 			ActualTimeGame.minutes = nightMinutes;
 			if (SeasonsTime == seasonsTime.Spring) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, Temperature.SpringTemperature.NightTemperatureSpring.maximumSpring);
-			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, Temperature.SummerTemperature.NightTemperatureSummer.maximumSummer);
+			if (SeasonsTime == seasonsTime.Summer) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.NightTemperatureSummer.minimumSummer, Temperature.SummerTemperature.NightTemperatureSummer.maximumSummer);
 			if (SeasonsTime == seasonsTime.Auttumn) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.NightTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.NightTemperatureAuttum.maximumAuttum);
 			if (SeasonsTime == seasonsTime.Winter) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.NightTemperatureWinter.minimumWinter, Temperature.WinterTemperature.NightTemperatureWinter.maximumWinter);
 		}
@@ -259,7 +260,7 @@ public class SkyProject : MonoBehaviour {
 		Fades();
 		
 		//splashScreen
-		StartCoroutine(SplashUpdate());
+		if (splashUpdating == false) StartCoroutine(SplashUpdate());
 		
 		//Update time
 		Calendar();
@@ -299,10 +300,10 @@ public class SkyProject : MonoBehaviour {
 	public virtual void Calendar() {
 		
 		//time in seconds
-		ActualTimeGame.seconds = ActualTimeGame.seconds + Time.deltaTime * ActualTimeGame.timeSpeed;
+		ActualTimeGame.seconds = ActualTimeGame.seconds + Time.deltaTime;
 		
 		if (ActualTimeGame.timeSpeed != 1) { 
-			ActualTimeGame.seconds = ActualTimeGame.seconds + Time.deltaTime * ActualTimeGame.timeSpeed; //timespeed
+			ActualTimeGame.seconds = ActualTimeGame.seconds + Time.deltaTime * (ActualTimeGame.timeSpeed - 1); //timespeed
 		}
 		
 		if (ActualTimeGame.seconds < minuteInSeconds) {
@@ -331,7 +332,7 @@ public class SkyProject : MonoBehaviour {
 		
 		if (ActualTimeGame.month < yearInMonths) {
 		} else { 
-			ActualTimeGame.month = 0; 
+			ActualTimeGame.month = 1; 
 			ActualTimeGame.year = ActualTimeGame.year + 1;
 		}
 				
@@ -409,7 +410,7 @@ public class SkyProject : MonoBehaviour {
 				
 				//temperature
 				if (SpringTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, Temperature.SpringTemperature.SunRiseTemperatureSpring.maximumSpring);
-				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunRiseTemperatureSpring.minimumSpring, Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer);
+				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.SunRiseTemperatureSummer.minimumSummer, Temperature.SummerTemperature.SunRiseTemperatureSummer.maximumSummer);
 				if (AuttumTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.SunRiseTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.SunRiseTemperatureAuttum.maximumAuttum);
 				if (WinterTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.SunRiseTemperatureWinter.minimumWinter, Temperature.WinterTemperature.SunRiseTemperatureWinter.maximumWinter);  
 				
@@ -424,24 +425,28 @@ public class SkyProject : MonoBehaviour {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SummerRain.rainPercentage && SummerTimeCheck == true && Weather.RainSettings.rain != null)  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.AuttumRain.rainPercentage && AuttumTimeCheck == true && Weather.RainSettings.rain != null)  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.WinterRain.rainPercentage && WinterTimeCheck == true && Weather.RainSettings.rain != null)  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}
 				}	
@@ -636,7 +641,7 @@ public class SkyProject : MonoBehaviour {
 				
 				//temperature
 				if (SpringTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, Temperature.SpringTemperature.DayTemperatureSpring.maximumSpring);
-				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.DayTemperatureSpring.minimumSpring, Temperature.SummerTemperature.DayTemperatureSummer.maximumSummer);
+				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.DayTemperatureSummer.minimumSummer, Temperature.SummerTemperature.DayTemperatureSummer.maximumSummer);
 				if (AuttumTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.DayTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.DayTemperatureAuttum.maximumAuttum);
 				if (WinterTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.DayTemperatureWinter.minimumWinter, Temperature.WinterTemperature.DayTemperatureWinter.maximumWinter);
 			
@@ -646,28 +651,33 @@ public class SkyProject : MonoBehaviour {
 			
 			//Weather Day phase!
 			//rainoff
-				if (Weather.weatherInGame == true && Weather.RainSettings.rainInGame == true) {
+				if (Weather.weatherInGame == true && Weather.RainSettings.rainInGame == true && Weather.RainSettings.rain != null) {
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SpringRain.rainPercentage && SpringTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SummerRain.rainPercentage && SummerTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.AuttumRain.rainPercentage && AuttumTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.WinterRain.rainPercentage && WinterTimeCheck == true )  {
+						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					} 	
 				}	
@@ -857,7 +867,7 @@ public class SkyProject : MonoBehaviour {
 				
 				//temperature
 				if (SpringTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, Temperature.SpringTemperature.SunSetTemperatureSpring.maximumSpring);
-				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.SunSetTemperatureSpring.minimumSpring, Temperature.SummerTemperature.SunSetTemperatureSummer.maximumSummer);
+				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.SunSetTemperatureSummer.minimumSummer, Temperature.SummerTemperature.SunSetTemperatureSummer.maximumSummer);
 				if (AuttumTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.SunSetTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.SunSetTemperatureAuttum.maximumAuttum);
 				if (WinterTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.SunSetTemperatureWinter.minimumWinter, Temperature.WinterTemperature.SunSetTemperatureWinter.maximumWinter);  
 				
@@ -867,29 +877,33 @@ public class SkyProject : MonoBehaviour {
 			
 			//Weather SunSet phase!
 			//rainoff
-				if (Weather.weatherInGame == true && Weather.RainSettings.rainInGame == true) {
+				if (Weather.weatherInGame == true && Weather.RainSettings.rainInGame == true && Weather.RainSettings.rain != null) {
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SpringRain.rainPercentage && SpringTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SummerRain.rainPercentage && SummerTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.AuttumRain.rainPercentage && AuttumTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.WinterRain.rainPercentage && WinterTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					} 	
 				}	
@@ -1082,7 +1096,7 @@ public class SkyProject : MonoBehaviour {
 				
 				//temperature
 				if (SpringTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, Temperature.SpringTemperature.NightTemperatureSpring.maximumSpring);
-				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SpringTemperature.NightTemperatureSpring.minimumSpring, Temperature.SummerTemperature.NightTemperatureSummer.maximumSummer);
+				if (SummerTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.SummerTemperature.NightTemperatureSummer.minimumSummer, Temperature.SummerTemperature.NightTemperatureSummer.maximumSummer);
 				if (AuttumTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.AuttumTemperature.NightTemperatureAuttum.minimumAuttum, Temperature.AuttumTemperature.NightTemperatureAuttum.maximumAuttum);
 				if (WinterTimeCheck == true) Temperature.actualTemperature= Random.Range(Temperature.WinterTemperature.NightTemperatureWinter.minimumWinter, Temperature.WinterTemperature.NightTemperatureWinter.maximumWinter);  
 				
@@ -1097,24 +1111,28 @@ public class SkyProject : MonoBehaviour {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.SummerRain.rainPercentage && SummerTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.AuttumRain.rainPercentage && AuttumTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					}	
 					if (0 <= weather.rainSettings.randomNumber && weather.rainSettings.randomNumber > Weather.RainSettings.WinterRain.rainPercentage && WinterTimeCheck == true )  {
 						Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate = Mathf.Lerp (Weather.RainSettings.rain.GetComponent<ParticleSystem>().emissionRate, 0, Time.time);
 						stopColors = false;
 						stopSunColor = false;
+						if (LightSettings.Sun != null) LightSettings.Sun.SetActive(true);
 						stopAmbient = false;
 					} 	
 				}	
@@ -1329,11 +1347,11 @@ public class SkyProject : MonoBehaviour {
 					WinterTimeCheck = false;
 					
 					if (SplashScreens.SplashScreensInGame == true) SplashScreens.SplashTextures.summerSplash.guiTexture.enabled = true; 
-					if (GeneralSettings.terrainvar != null) {
+					if (Terrain.activeTerrain != null) {
 						
 						if (Detail.Length > 0) {Detail[0].healthyColor = Seasons.Summer.grassColorHealthySummer; Detail[0].dryColor = Seasons.Summer.grassColorHealthySummer;} 
 						if (Detail.Length > 1) {Detail[1].healthyColor = Seasons.Summer.grassColorHealthySummer; Detail[1].dryColor = Seasons.Summer.grassColorHealthySummer;} 
-						if (Detail.Length > 2) {Detail[2].healthyColor = Seasons.Spring.grassColorHealthySpring; Detail[2].dryColor = Seasons.Spring.grassColorDrySpring;} 
+						if (Detail.Length > 2) {Detail[2].healthyColor = Seasons.Summer.grassColorHealthySummer; Detail[2].dryColor = Seasons.Summer.grassColorDrySummer;} 
 						if (Detail.Length > 3) {Detail[3].healthyColor = Seasons.Summer.grassColorHealthySummer; Detail[3].dryColor = Seasons.Summer.grassColorHealthySummer;} 
 						if (Detail.Length > 4) {Detail[4].healthyColor = Seasons.Summer.grassColorHealthySummer; Detail[4].dryColor = Seasons.Summer.grassColorHealthySummer;}
 
@@ -1362,7 +1380,7 @@ public class SkyProject : MonoBehaviour {
 					WinterTimeCheck = false;
 					
 					if (SplashScreens.SplashScreensInGame == true) SplashScreens.SplashTextures.auttumSplash.guiTexture.enabled = true; 
-					if (GeneralSettings.terrainvar != null) {
+					if (Terrain.activeTerrain != null) {
 						if (Detail.Length > 0) {Detail[0].healthyColor = Seasons.Auttum.grassColorHealthyAuttum; Detail[0].dryColor = Seasons.Auttum.grassColorHealthyAuttum;} 
 						if (Detail.Length > 1) {Detail[1].healthyColor = Seasons.Auttum.grassColorHealthyAuttum; Detail[1].dryColor = Seasons.Auttum.grassColorHealthyAuttum;} 
 						if (Detail.Length > 2) {Detail[2].healthyColor = Seasons.Auttum.grassColorHealthyAuttum; Detail[2].dryColor = Seasons.Auttum.grassColorDryAuttum;} 
@@ -1415,6 +1433,7 @@ public class SkyProject : MonoBehaviour {
 
 	
 	public virtual IEnumerator SplashUpdate() {
+		splashUpdating = true;
 		
 		if (SplashScreens.SplashScreensInGame == true) {
 			//splashTextures Spring
@@ -1533,7 +1552,7 @@ public class SkyProject : MonoBehaviour {
 			}
 			
 		} //splashTextures if 
-		
+		splashUpdating = false;
 	}
 
 	
@@ -1543,7 +1562,7 @@ public class SkyProject : MonoBehaviour {
 		
 		if (sunRise == true || day== true || sunSet == true) { if (frac2 != 0) frac2 = 0;
 			if ((LightSettings.Sun != null ) && (LightSettings.dinamicLight== true)) {
-				LightSettings.Moon.SetActive(false);
+				if (LightSettings.Moon != null) LightSettings.Moon.SetActive(false);
 				frac += Time.deltaTime * (ActualTimeGame.timeSpeed / divTime);
 				Vector3 center = (GeneralSettings.Helpers.sunrise.position + GeneralSettings.Helpers.sunset.position) * 0.5f;
 				center -= new Vector3(0, 0.1F, 0);

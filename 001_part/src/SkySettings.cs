@@ -116,7 +116,7 @@ public class seasons {
 	[System.Serializable]
 	public class summer {
 		public int summerMonth, summerDay;
-		public Color grassColorHealthySummer;
+		public Color grassColorHealthySummer, grassColorDrySummer;
 		public texturesSeason summerTexturesSeason = new texturesSeason();
 		public treesSeason summerTrees = new treesSeason();
 
@@ -179,7 +179,7 @@ public class temperature {
 	[System.Serializable]
 	public class rangeSpring { public float minimumSpring, maximumSpring; }
 	[System.Serializable]
-	public class rangeSummer { public float maximumSummer; }
+	public class rangeSummer { public float minimumSummer, maximumSummer; }
 	[System.Serializable]
 	public class rangeAuttum { public float minimumAuttum, maximumAuttum; }
 	[System.Serializable]

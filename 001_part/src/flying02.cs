@@ -31,11 +31,10 @@ public class flying02 : MonoBehaviour {
 	}
 	public void OnCollisionEnter (Collision collision)
 	{
-		// Any collision sets the flag, not only a bullet, and other crows then fly.
-		hitnext02 = 1;
 		MonoBehaviour.print("collision Detecteddd "+hitnext02);
 		if (collision.other.name=="AS_Bullet(Clone)")
 		{	
+			hitnext02 = 1;
 		}
 	}
 	

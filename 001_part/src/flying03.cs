@@ -27,8 +27,7 @@ public class flying03 : MonoBehaviour {
 			// Flies while x is at most 51.8, otherwise stays idle.
 			if(!(rigidbody.position.x>51.8f))
 			{
-				// isDone is shared by both branches, so the first branch to run fixes the
-				// animation.
+				// isDone is set while flying, so each branch switches the animation once.
 				if (!isDone)
 				{
 					transform.animation.Stop ("idle1");
@@ -40,11 +39,11 @@ public class flying03 : MonoBehaviour {
 			}
 			else if(!(rigidbody.position.x<51.8f))
 			{	
-				if (!isDone)
+				if (isDone)
 				{
 					transform.animation.Stop ("fly");
 					transform.animation.Play ("idle1");
-					isDone=true;
+					isDone=false;
 				}
 			}
 		}
