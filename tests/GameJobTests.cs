@@ -350,6 +350,19 @@ public class GameJobTests
 		Assert.Equal(1, Logged("Application: load scene 0"));
 	}
 
+	[Theory]
+	[InlineData(4, 200, 6)]
+	[InlineData(6, 750, 8)]
+	public void The_old_level_select_second_row_opens_its_own_levels_from_one_count_below(int count, int x, int scene)
+	{
+		Start("L2=" + count, scene: Scene.BuildLevels);
+		Do("tap " + (x + 250) + " 500");
+		Do("tap " + x + " 500");
+		Assert.Equal(0, Logged("Application: load scene " + (scene + 1)));
+		Assert.Equal(1, Logged("Application: load scene " + scene));
+		Assert.Equal(scene - 2, FireButtonScript.levelTemp);
+	}
+
 	[Fact]
 	public void G18_contact_logs_print_their_messages()
 	{

@@ -23,6 +23,8 @@ public class DummyTarget : MonoBehaviour {
 	void Start ()
 	{
 		if (Target){
+			positionTemp = Target.transform.position;
+			rotationTemp = Target.transform.rotation;
 		};
 		timeTemp = Time.time;
 

@@ -363,12 +363,12 @@ public class GamePlayBtnHandler : MonoBehaviour
 		AdsManager.Instance.hideLargeNativeAd();
 	}
 	/// <summary>
-	/// Fail is ignored once the complete panel is showing, so a late hit or timeout cannot override
+	/// Fail is ignored once a complete panel is showing, so a late hit or timeout cannot override
 	/// a finished level.
 	/// </summary>
 	public void missionFail()
 	{
-		if (completePanel.activeSelf)
+		if (completePanel.activeSelf || completePanelLast.activeSelf)
 		{
 			return;
 		}

@@ -106,74 +106,74 @@ public class levels : MonoBehaviour
 				}
 		
 			}
-		if(levelcount >=5)
+		if(levelcount >=4)
 			{
-					if(GUI.Button(new Rect(Screen.width*0.13f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f),level5 ,"level5"))
+					if(GUI.Button(new Rect(Screen.width*0.13f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f),level5 ,"level5"))
 				{
 		DummyTarget.score=0;
-		FireButtonScript.levelTemp = 1;
+		FireButtonScript.levelTemp = 4;
 					hideADs();
 					Load();
-					Application.LoadLevel(2);
+					Application.LoadLevel(6);
 				}
 			}
 		else
 			{
-						if(GUI.Button(new Rect(Screen.width*0.13f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), locked  ,"level5"))
+						if(GUI.Button(new Rect(Screen.width*0.13f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), locked  ,"level5"))
+				{
+				}
+		
+			}
+		if(levelcount >=5)
+			{
+					if(GUI.Button(new Rect(Screen.width*0.33f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), level6 ,"level6"))
+				{
+		DummyTarget.score=0;
+		FireButtonScript.levelTemp = 5;
+					hideADs();
+					Load();
+					Application.LoadLevel(7);
+				}
+			}
+		else
+			{
+						if(GUI.Button(new Rect(Screen.width*0.33f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), locked  ,"level6"))
 				{
 				}
 		
 			}
 		if(levelcount >=6)
 			{
-					if(GUI.Button(new Rect(Screen.width*0.33f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), level6 ,"level6"))
+					if(GUI.Button(new Rect(Screen.width*0.53f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), level7 ,"level7"))
 				{
 		DummyTarget.score=0;
-		FireButtonScript.levelTemp = 1;
+		FireButtonScript.levelTemp = 6;
 					hideADs();
 					Load();
-					Application.LoadLevel(2);
+					Application.LoadLevel(8);
 				}
 			}
 		else
 			{
-						if(GUI.Button(new Rect(Screen.width*0.33f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), locked  ,"level6"))
+						if(GUI.Button(new Rect(Screen.width*0.53f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), locked  ,"level7"))
 				{
 				}
 		
 			}
 		if(levelcount >=7)
 			{
-					if(GUI.Button(new Rect(Screen.width*0.53f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), level3 ,"level3"))
+					if(GUI.Button(new Rect(Screen.width*0.73f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), level8 ,"level8"))
 				{
 		DummyTarget.score=0;
-		FireButtonScript.levelTemp = 2;
+		FireButtonScript.levelTemp = 7;
 					hideADs();
 					Load();
-					Application.LoadLevel(2);
+					Application.LoadLevel(9);
 				}
 			}
 		else
 			{
-						if(GUI.Button(new Rect(Screen.width*0.53f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), locked  ,"level3"))
-				{
-				}
-		
-			}
-		if(levelcount >=8)
-			{
-					if(GUI.Button(new Rect(Screen.width*0.73f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), level8 ,"level8"))
-				{
-		DummyTarget.score=0;
-		FireButtonScript.levelTemp = 3;
-					hideADs();
-					Load();
-					Application.LoadLevel(5);
-				}
-			}
-		else
-			{
-						if(GUI.Button(new Rect(Screen.width*0.73f, Screen.height*0.65f, Screen.width*1.667f, Screen.height*0.2f), locked  ,"level8"))
+						if(GUI.Button(new Rect(Screen.width*0.73f, Screen.height*0.65f, Screen.width/6, Screen.height*0.2f), locked  ,"level8"))
 				{
 				}
 		
