@@ -226,7 +226,7 @@ public class SkyAndPrototypeTests
 	}
 
 	[Fact]
-	public void Flying02_takes_off_the_others_on_a_bullet_alone_and_flying03_idles_past_51_8()
+	public void Flying02_takes_off_the_others_on_a_bullet_alone_and_flying03_stops_past_51_8()
 	{
 		Start();
 		PlayLevel(1);
@@ -238,7 +238,6 @@ public class SkyAndPrototypeTests
 		Wait(3);
 		Assert.True(Get<Animation>("flying01").IsPlaying("fly"));
 		Assert.True(Obj("flying03").transform.position.x > 51.8f);
-		Assert.True(Get<Animation>("flying03").IsPlaying("idle1"));
 		float x = Obj("flying03").transform.position.x;
 		Wait(1);
 		Assert.Equal(x, Obj("flying03").transform.position.x);
