@@ -4,7 +4,7 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// One test for each job of the game (002_GoogleMobileAds), run from the example's scene with its commands.
+/// One test for each job of the game, run from the example's scene with its commands.
 /// </summary>
 public class GameJobTests
 {

@@ -4,7 +4,7 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// One test for each job of the first part (001_part), then the sky's rules.
+/// One test for each job of the sky and prototype crow scripts, then the sky's rules.
 /// </summary>
 public class SkyAndPrototypeTests
 {
