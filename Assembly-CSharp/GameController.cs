@@ -68,7 +68,7 @@ public class GameController : MonoBehaviour {
         MenuWindow();
 
         // Keeps the device screen from dimming while the game runs.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
      }
 
     void Update()
@@ -397,10 +397,9 @@ public class GameController : MonoBehaviour {
         // caller's LookAt and after the rotation fields are zeroed.
         FPSController.originalRotation = player.transform.localRotation;
         player.SetActive(true);
-        bool ab = false;
-        Gun.Zooming = ab;
-        GamePlayBtnHandler.isComplete = ab;
-        GamePlayBtnHandler.isPause = ab;
+        Gun.Zooming = false;
+        GamePlayBtnHandler.isComplete = false;
+        GamePlayBtnHandler.isPause = false;
         GamePlayBtnHandler.isRectWork = true;
         env_3_camera.SetActive(false);
         canvas_menu.SetActive(false);
