@@ -244,7 +244,7 @@ public class SkyProject : MonoBehaviour {
 		cameraOfSky.AddComponent(typeof(Camera));
 		cameraOfSky.camera.clearFlags = CameraClearFlags.SolidColor;
 		cameraOfSky.camera.depth = -10;
-		cameraOfSky.camera.cullingMask = 1 << (GeneralSettings.skyProjectLayer & 31);
+		cameraOfSky.camera.cullingMask = 1 << GeneralSettings.skyProjectLayer;
 		cameraOfSky.transform.position = transform.position; // initial position
 		cameraOfSky.camera.nearClipPlane= 0.01f;
 		cameraOfSky.camera.backgroundColor = Color.black;
