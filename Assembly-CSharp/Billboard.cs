@@ -6,7 +6,6 @@ public class Billboard : MonoBehaviour {
 
     // Use this for initialization
     public void Start () {
-        SkyProject skyScript = (SkyProject)GetComponent (typeof(SkyProject));
         // The camera comes from a static on SkyProject, so every instance shares it.
         mainCamera2 = SkyProject.billboardCamera;	
     }
